@@ -9,7 +9,8 @@ namespace RAMV.Tests
 {
 	/// <summary>
 	/// Each test runs in a fresh current directory that holds its own tables, and reloads the
-	/// singleton from the RPS.sys that it writes there, in which another section has a LangId too. One class, so the tests run one at a time.
+	/// singleton from the RPS.sys that it writes there, in which another section has a LangId
+	/// too. One class, so the tests run one at a time.
 	/// </summary>
 	public class CResourceMangerTests
 	{
