@@ -162,15 +162,21 @@ namespace RAMV
 			}
 
 			ResXResourceReader resXRes = new ResXResourceReader( GlobalSettings.CGlobalSettings.GetResxFolder() +  strResxFile );
-			IDictionaryEnumerator dictEnum = resXRes.GetEnumerator();
-			oResourceList = new Hashtable();
-			while(dictEnum.MoveNext())
+			try
 			{
-				// Add throws on a duplicate key, and the cast throws on a non-string value, so
-				// either one makes the whole load fail.
-				oResourceList.Add((string)dictEnum.Key, (string)dictEnum.Value);
+				IDictionaryEnumerator dictEnum = resXRes.GetEnumerator();
+				oResourceList = new Hashtable();
+				while(dictEnum.MoveNext())
+				{
+					// Add throws on a duplicate key, and the cast throws on a non-string value, so
+					// either one makes the whole load fail.
+					oResourceList.Add((string)dictEnum.Key, (string)dictEnum.Value);
+				}
 			}
-			resXRes.Close();
+			finally
+			{
+				resXRes.Close();
+			}
 		}
 		#endregion
 
