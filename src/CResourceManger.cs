@@ -34,12 +34,12 @@ namespace RAMV
 		#region private
         private CResourceManger()
 		{
-			GlobalSettings.CIni oLanguage = new GlobalSettings.CIni ("RPS.sys");
-			string language = oLanguage.IniReadValue("Installation", "LangId");
+			GlobalSettings.CIni oSettings = new GlobalSettings.CIni ("RPS.sys");
+			string strLangId = oSettings.IniReadValue("Installation", "LangId");
 			// Enum.Parse takes the numeric LangId, and an undefined number still parses and falls
 			// to the default (English). A missing, empty or non-numeric value throws, and
 			// GetInstance wraps that in ResourceManagerException.
-			Languages oLang = (Languages) Enum.Parse( typeof(Languages), language );
+			Languages oLang = (Languages) Enum.Parse( typeof(Languages), strLangId );
 			switch (oLang)
 			{
 				case Languages.English:
